@@ -76,9 +76,7 @@ public class TransitionScale : BaseTween {
 
                 case TweenType.PingPong:
 
-                    // This uses the component's duration field, not currentParam_.duration, so a
-                    // param set with a different length turns at the wrong time.
-                    t_ = dir_ == 1 ? duration : 0;
+                    t_ = dir_ == 1 ? currentParam_.duration : 0;
                     dir_ = dir_ * -1;
 
                     completeAction.Invoke();

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of the tween components.
+/// </summary>
+public class BaseTween : MonoBehaviour
+{
+}

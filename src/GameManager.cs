@@ -1,0 +1,8 @@
+public class GameManager
+{
+    public enum Episode
+    {
+        EpisodeOne,
+        EpisodeTwo
+    }
+}
