@@ -61,7 +61,7 @@ public static class Program
     }
 
     // A tap reaches an object that is shown and not covered by a button of its own.
-    static void Click(GameObject go)
+    public static void Click(GameObject go)
     {
         Transform t = go.transform;
         if (!go.activeInHierarchy)

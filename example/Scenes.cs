@@ -51,6 +51,14 @@ public static class Scenes
     static void SetPrivate(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 
+    static GameObject Ads()
+    {
+        GameObject ads = Obj("TapdaqHandler");
+        ads.AddComponent<TapdaqHandler>();
+        ads.AddComponent<TapdaqManager>();
+        return ads;
+    }
+
     static void Splash()
     {
         Add<Splash>("Splash").deletePref = deletePref;
@@ -70,7 +78,6 @@ public static class Scenes
         Button("PlayButton", menu.PlayPanel, menu.OnPlayButtonPressed);
         Button("RateUsButton", menu.PlayPanel, menu.RateUsButtonPressed);
         Button("PrivacyPolicyButton", menu.PlayPanel, menu.PrivacyPolicy);
-        Button("RestoreButton", menu.PlayPanel, iap.RestorePurchase);
         Button("GDPRButton", menu.PlayPanel, () => gdprInMenu.SetActive(true));
         Button("QuitButton", menu.PlayPanel, menu.GoBack);
         menu.episodes = Obj("Episodes", canvas);
@@ -80,6 +87,7 @@ public static class Scenes
         menu.EpisodeLockedState = Button("EpisodeLockedState", menu.episode2Btn, iap.onIAP);
         menu.downloadBtn = Button("DownloadButton", menu.episodes, () => menu.OnDownloadPressed());
         Button("BackButton", menu.episodes, menu.GoBack);
+        Button("RestoreButton", menu.episodes, iap.RestorePurchase);
         menu.EpisodeUnlockedPanel = Obj("EpisodeUnlockedPanel", canvas, false);
         Button("UnlockedOKButton", menu.EpisodeUnlockedPanel, () => menu.EpisodeUnlockedPanel.SetActive(false));
 
@@ -110,7 +118,7 @@ public static class Scenes
         Button("DeclineButton", gdpr.GDPR_Panel, gdpr.OnDecline);
         Button("GDPRPrivacyPolicyButton", gdpr.GDPR_Panel, gdpr.OnPrivacyPolicy);
         gdpr.mGameAnalytics = Add<GameAnalytics>("GameAnalytics").gameObject;
-        gdpr.tapdaqHandler = Add<TapdaqHandler>("TapdaqHandler").gameObject;
+        gdpr.tapdaqHandler = Ads();
 
         Toast toast = Add<Toast>("Toast", canvas);
         toast.message = Add<Text>("ToastText", toast.gameObject, false);
@@ -135,6 +143,7 @@ public static class Scenes
         Collide(Obj("PlayerFront", player, true, Constant.TAG.PLAYER_FRONT).transform, 0, -1, -8, 0.1f);
         AlertComponent alert = Collide(Add<AlertComponent>("Neighbour", null, true, Constant.TAG.ENEMY), 0, 0, 0, 1);
         alert.NController = alert.gameObject.AddComponent<NeighbourController>();
+        alert.footSteps = alert.gameObject.AddComponent<AudioSource>();
         GameObject wall = Obj("Wall");
         wall.transform.position = new Vector3(3, 0, 0);
         wall.transform.localScale = new Vector3(0.5f, 3, 4);
@@ -179,7 +188,7 @@ public static class Scenes
         Button("PauseButton", hud.gameObject, () => pause.gameObject.SetActive(true));
         Button("ResumeButton", pause.gameObject, pause.OnResumePressed);
         Button("PauseHomeButton", pause.gameObject, pause.OnHomePressed);
-        Add<TapdaqHandler>("TapdaqHandler");
+        Ads();
     }
 
     static void Sample()
