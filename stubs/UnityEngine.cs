@@ -55,7 +55,7 @@ namespace UnityEngine
             {
                 if (go.activeInHierarchy) Host.Activate(go, false);
                 go.transform.parent = null;
-                foreach (GameObject g in Host.Subtree(go, false)) { g.destroyed = true; Host.objects.Remove(g); }
+                foreach (GameObject g in Host.Subtree(go, false).ToList()) Host.Discard(g);
                 return;
             }
             Component c = (Component)obj;
