@@ -113,7 +113,6 @@ namespace UnityEngine
             if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
-        public static GameObject Find(string name) => Host.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => Host.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
     }
 
@@ -435,13 +434,15 @@ namespace UnityEngine
     {
         readonly string source, cached;
         readonly float start = Time.unscaledTime;
+        bool inCache;
         public string error { get; }
 
         WWW(string url, int version)
         {
             source = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
             cached = Path.Combine(Caching.Folder, Path.GetFileName(source) + "." + version);
-            if (!File.Exists(cached) && !File.Exists(source)) error = "Cannot connect to destination host";
+            inCache = File.Exists(cached);
+            if (!inCache && !File.Exists(source)) error = "Cannot connect to destination host";
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url, version);
@@ -451,12 +452,13 @@ namespace UnityEngine
             get
             {
                 if (error != null) return 0;
-                if (!File.Exists(cached) && Time.unscaledTime - start >= 1)
+                if (!inCache && Time.unscaledTime - start >= 1)
                 {
                     Directory.CreateDirectory(Caching.Folder);
-                    File.Copy(source, cached);
+                    File.Copy(source, cached, true);
+                    inCache = true;
                 }
-                return File.Exists(cached) ? 1 : Time.unscaledTime - start;
+                return inCache ? 1 : Time.unscaledTime - start;
             }
         }
 
