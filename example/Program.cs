@@ -48,7 +48,7 @@ public static class Program
         {
             case "click": Click(Find(w[1])); break;
             case "activate": Find(w[1]).SetActive(true); break;
-            case "key": Host.HoldKey(Enum.Parse<KeyCode>(w[1], true)); break;
+            case "key": Host.HoldKey(Enum.Parse<KeyCode>(w[1], true), w.Length > 2 ? int.Parse(w[2]) : 1); break;
             case "mouse": Host.Click(F(w[1]), F(w[2])); break;
             case "enter":
             case "exit": Host.Trigger(Find(w[1]), Find(w[2]), w[0] == "enter"); break;

@@ -36,7 +36,7 @@ public class GDPRInMenu : MonoBehaviour
     {
         Constant.LogDesignEvent("Menu:GDPRPanel:Decline");
         
-        PreferenceManager.SetIsPrivacyPolicyAccepted(1);  
+        PreferenceManager.SetIsPrivacyPolicyAccepted(0);  
         gameObject.SetActive(false);
     }
 

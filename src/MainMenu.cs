@@ -106,9 +106,8 @@ public class MainMenu : MonoBehaviour {
 
 	void Update () 
 	{
-		// GetKey is true on every frame the key is held. GoBack can run many times, but it returns
-		// early while the loading background is shown.
-		if (Input.GetKey (KeyCode.Escape)) 
+		// GetKeyDown is true only on the frame the key goes down, so one press goes back one step.
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			GoBack ();
         }
@@ -180,7 +179,7 @@ public class MainMenu : MonoBehaviour {
         // Only one connectivity check runs at a time.
         if (!isCheckingInternet)
         {
-			StartCoroutine(InternetConnectivityRoutine());
+			StartCoroutine("InternetConnectivityRoutine");
 		}
     }
 
@@ -206,7 +205,7 @@ public class MainMenu : MonoBehaviour {
         bool isSceneAlreadyDownloaded = PlayerPrefs.HasKey("SceneDownloadingCompleted");
 
         // While the connection is up, it checks again every 4 seconds. The loop ends when the
-        // check reports no connection.
+        // check reports no connection or the scene has been downloaded.
         while (!isSceneAlreadyDownloaded)
         {
             yield return checkInternetConnection(isConnected =>
@@ -217,6 +216,7 @@ public class MainMenu : MonoBehaviour {
             if (isInternetAvailable)
             {
                 yield return new WaitForSeconds(4f);
+                isSceneAlreadyDownloaded = PlayerPrefs.HasKey("SceneDownloadingCompleted");
             }
             else
             {

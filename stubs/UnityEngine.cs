@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -178,14 +179,22 @@ namespace UnityEngine
         {
             Coroutine co = new Coroutine { owner = this };
             co.stack.Push(routine);
-            co.name = routine.GetType().Name.Split('<', '>')[1];
             Host.coroutines.Add(co);
             Host.Step(co);
             return co;
         }
 
+        public Coroutine StartCoroutine(string methodName)
+        {
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            Coroutine co = StartCoroutine((IEnumerator)method.Invoke(this, null));
+            co.name = methodName;
+            return co;
+        }
+
         public void StopCoroutine(Coroutine routine) => routine.done = true;
 
+        // Stops only the coroutines that were started by this name.
         public void StopCoroutine(string methodName)
         {
             foreach (Coroutine co in Host.coroutines.Where(c => c.owner == this && c.name == methodName)) co.done = true;
@@ -375,10 +384,10 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         internal static bool mouseDown;
         public static Vector3 mousePosition { get; internal set; }
-        public static bool GetKey(KeyCode key) => held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
     }
 

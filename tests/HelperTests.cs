@@ -49,6 +49,13 @@ public class HelperTests
         TransitionScale tween = Tween(TweenType.Loop);
         Host.Run(1.1f);
         Assert.InRange(Scale(tween), 0, 0.5f);
+        tween = Tween(TweenType.Loop, runOnStart: false);
+        int completed = 0;
+        tween.completeAction.AddListener(() => completed++);
+        tween.playReverse();
+        Host.Run(1.1f);
+        Assert.InRange(Scale(tween), 1.5f, 1.95f);
+        Assert.Equal(1, completed);
         tween = Tween(TweenType.Loop, oneTime: true);
         Host.Run(1.1f);
         Assert.False(tween);

@@ -87,7 +87,7 @@ public class LaunchTests
         Assert.False(Shown("ToastText"));
         Tap("GDPRButton");
         Tap("MenuDeclineButton");
-        Assert.True(PreferenceManager.GetIsPrivacyPolicyAccepted());
+        Assert.False(PreferenceManager.GetIsPrivacyPolicyAccepted());
         Assert.False(Shown("GDPRInMenu"));
     }
 

@@ -24,7 +24,7 @@ public class MenuTests
         Assert.True(Shown("PlayPanel") && !Shown("Episodes"));
         Tap("PlayButton");
         Assert.False(Shown("EpisodeUnlockedPanel"));
-        Host.HoldKey(KeyCode.Escape);
+        Host.HoldKey(KeyCode.Escape, 2);
         Assert.True(Shown("PlayPanel") && !Host.quit);
         Host.HoldKey(KeyCode.Escape);
         Assert.True(Host.quit);
