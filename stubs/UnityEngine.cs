@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -186,8 +185,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Coroutine co = StartCoroutine((IEnumerator)method.Invoke(this, null));
+            Coroutine co = StartCoroutine((IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null));
             co.name = methodName;
             return co;
         }
