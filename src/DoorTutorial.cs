@@ -29,7 +29,7 @@ public class DoorTutorial : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if(other.gameObject.CompareTag("Player"))
+        if(other.gameObject.CompareTag(Constant.TAG.PLAYER))
         {
             GameObject.FindGameObjectWithTag(Constant.TAG.HUD).GetComponent<HUD>().showDoorTutorial(this);
             // Deactivating makes the tutorial show only once.
